@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Poly | NavObstacle
+/// </summary>
+[AddComponentMenu("Navigation/PolyNavObstacle")]
+[RequireComponent(typeof(PolygonCollider2D)), ExecuteInEditMode]
+public class PolyNavObstacle : MonoBehaviour
+{
+}
