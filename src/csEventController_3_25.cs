@@ -11,7 +11,7 @@ public class csEventController_3_25_PassTile : csPassTileMonsterTrigger
 			base.PassTile();
 			mInfoController.SetStringData("EVENT_Room_3_23_PatrolMonster_Disable", "Y");
 			mInfoController.SetStringData("EVENT_Room_3_23_Rush_Monster_Trigger", "N");
-			mPlayController.SendMessage("sys_name_10", "text_3_25_4");
+			mPlayController.SendCellphoneMessage("sys_name_10", "text_3_25_4");
 		}
 	}
 } // class csEventController_3_25

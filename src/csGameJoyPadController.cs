@@ -100,6 +100,19 @@ public class csGameJoyPadController : MonoBehaviour {
 		t_CharController.CharacterAction();
 	}
 	
+	public void ButtonAction_B()
+	{
+		AudioController.Play("sound_0_09_ui_click");
+		csCharacterController t_CharController = mPlayController.GetComponent<csCharacterController>();
+		t_CharController.CharacterItemUse();
+	}
+	
+	public void ButtonAction_Inventory()
+	{
+		AudioController.Play("sound_0_09_ui_click");
+		mPlayController.mPopupController.ShowPopup("PopupInventory");
+	}
+	
 	public void ShowKeyPad()
 	{
 		// Shows after 0.2 s. HideKeyPad cancels a pending show so the pad cannot reappear after

@@ -1,0 +1,11 @@
+/// <summary>
+/// The blue man of room 2_12, gone once three mirrors are broken.
+/// </summary>
+public class csEventController_2_12_BlueMan : csTileEventBase {
+
+	public void BlueManEventOver()
+	{
+		mInfoController.SetStringData(mEventKey, "Y");
+		gameObject.SetActive(false);
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks a tile on fire.
+/// </summary>
+public class csFireTile : MonoBehaviour {
+}

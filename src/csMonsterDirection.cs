@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Whether the monster's walk is playing.
+/// </summary>
+public class csMonsterDirection : MonoBehaviour {
+
+	public bool mIsPlaying = false;
+}
