@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// A listener that keeps the tags it hears.
+/// </summary>
+public class Recorder : csEventReceiver
+{
+	public List<string> Tags = new List<string>();
+
+	public override void Listener(string _tag = "", Dictionary<string, string> _info = null)
+	{
+		Tags.Add(_tag);
+	}
+}
