@@ -77,7 +77,7 @@ namespace UnityEngine
 		{
 			foreach(Assembly t_Assembly in AppDomain.CurrentDomain.GetAssemblies())
 			{
-				Type t_Type = t_Assembly.GetType(_name);
+				Type t_Type = t_Assembly.GetType(_name) ?? t_Assembly.GetType("UnityEngine." + _name);
 				if(t_Type != null) return t_Type;
 			}
 			throw new InvalidOperationException("Prefab component type not found: " + _name);
