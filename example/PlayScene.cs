@@ -22,6 +22,7 @@ public class PlayScene
 
 	readonly Dictionary<(int, int), csTileInfo> mTiles = new Dictionary<(int, int), csTileInfo>();
 	readonly List<GameObject> mPending = new List<GameObject>();
+	readonly Dictionary<string, GameObject> mPadButtons = new Dictionary<string, GameObject>();
 
 	/// <summary>
 	/// A room of width by height walkable tiles, the player on the start tile.
@@ -85,6 +86,7 @@ public class PlayScene
 		GameObject t_Button = Create(_name, Pad.mButtonListLeft);
 		t_Button.transform.position = new Vector3(1000f + _x, _y, 0f);
 		t_Button.AddComponent<BoxCollider2D>().size = new Vector2(100f, 100f);
+		mPadButtons[_name] = t_Button;
 		return t_Button.AddComponent<UISprite>();
 	}
 
@@ -148,11 +150,11 @@ public class PlayScene
 
 	/// <summary>
 	/// Holds the pad button ("PadUp", "PadDown", "PadLeft", "PadRight") until the player is on
-	/// another tile, or for a second when it only turns, then lets go.
+	/// another tile, or for a second when it only turns, then lets go. A hidden pad takes no touch.
 	/// </summary>
 	public void Walk(string _padButton)
 	{
-		GameObject t_Button = GameObject.Find(_padButton);
+		GameObject t_Button = mPadButtons[_padButton];
 		GameObject t_From = Character.mCurrentPlayerTile;
 		EngineLoop.SetTouches(new Touch { position = t_Button.transform.position, phase = TouchPhase.Stationary });
 		for(int i = 0; i < 30 && Character.mCurrentPlayerTile == t_From; i++) EngineLoop.RunFrame();
