@@ -22,7 +22,8 @@ public class csMonsterNav : csEventReceiver {
 	private csPlayGameController mPlayController;
 	private csCharacterController mCharController;
 
-	private List<csTileInfo> mPath = new List<csTileInfo>();
+	// The player's node at the last search; the path runs back from it through this monster's parents.
+	private PathNode mGoalNode = null;
 	private csTileInfo mNextTile = null;
 	private int mFrameCount = 0;
 	private bool mIsCaught = false;
@@ -49,17 +50,31 @@ public class csMonsterNav : csEventReceiver {
 
 		if(mFrameCount % Mathf.Max(1, mFindPathOffset) == 0)
 		{
-			mPath = FindPath(mNextTile != null ? mNextTile : mCurrentTile, t_PlayerTile);
+			mGoalNode = FindPath(mNextTile != null ? mNextTile : mCurrentTile, t_PlayerTile) ? GetNode(t_PlayerTile) : null;
 		}
 		mFrameCount++;
 
-		if(mNextTile != null || mPath.Count == 0) return;
+		if(mNextTile != null) return;
 
-		mNextTile = mPath[0];
-		mPath.RemoveAt(0);
+		mNextTile = NextStep();
+		if(mNextTile == null) return;
+
 		mNavAni.mSpeed = mSpeed;
 		mNavAni.MoveAndShowDirection(new Vector2(mNextTile.mTileIndexX, mNextTile.mTileIndexY), mDirection, this, "MOVEDONE");
 		mDirection = string.Empty;
+	}
+
+	/// <summary>
+	/// The tile after the current one on the last path found, or null when there is none.
+	/// </summary>
+	csTileInfo NextStep()
+	{
+		PathNode t_Current = GetNode(mCurrentTile);
+		for(PathNode t_Node = mGoalNode; t_Node != null; t_Node = t_Node.GetParentNodeForKey(mNavKey))
+		{
+			if(t_Node.GetParentNodeForKey(mNavKey) == t_Current) return t_Node.mGameObject.GetComponent<csTileInfo>();
+		}
+		return null;
 	}
 
 	public override void Listener(string _tag = "", Dictionary<string, string> _info = null)
@@ -90,9 +105,10 @@ public class csMonsterNav : csEventReceiver {
 	}
 
 	/// <summary>
-	/// The tiles from the one after _start to _goal, or none when blocked tiles cut it off.
+	/// A* from _start to _goal over walkable tiles; true when a path was found, its nodes then
+	/// parented under this monster's key.
 	/// </summary>
-	public List<csTileInfo> FindPath(csTileInfo _start, csTileInfo _goal)
+	public bool FindPath(csTileInfo _start, csTileInfo _goal)
 	{
 		PathNode t_Start = GetNode(_start);
 		PathNode t_Goal = GetNode(_goal);
@@ -112,15 +128,7 @@ public class csMonsterNav : csEventReceiver {
 			PathNode t_Node = t_Open[0];
 			t_Open.RemoveAt(0);
 
-			if(t_Node == t_Goal)
-			{
-				List<csTileInfo> t_Path = new List<csTileInfo>();
-				for(PathNode t_Step = t_Node; t_Step != t_Start; t_Step = t_Step.GetParentNodeForKey(mNavKey))
-				{
-					t_Path.Insert(0, t_Step.mGameObject.GetComponent<csTileInfo>());
-				}
-				return t_Path;
-			}
+			if(t_Node == t_Goal) return true;
 			t_Closed.Add(t_Node);
 
 			int[,] t_Steps = { { 1, 0 }, { -1, 0 }, { 0, 1 }, { 0, -1 } };
@@ -139,6 +147,6 @@ public class csMonsterNav : csEventReceiver {
 				if(!t_Open.Contains(t_Next)) t_Open.Add(t_Next);
 			}
 		}
-		return new List<csTileInfo>();
+		return false;
 	}
 }
