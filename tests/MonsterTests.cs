@@ -60,11 +60,11 @@ public class MonsterTests
 		PlayScene t_Scene = new PlayScene();
 		t_Scene.Activate();
 
-		t_Scene.Play.MonsterAppear("monster_head", t_Scene.Tile(4, 0), 10f, 20f);
-		t_Scene.Play.MonsterAppear("monster_big_mouth", t_Scene.Tile(0, 4), 10f, 20f);
+		t_Scene.Play.MonsterAppear("monster_head", t_Scene.Tile(4, 0), 10f, 90f);
+		t_Scene.Play.MonsterAppear("monster_big_mouth", t_Scene.Tile(0, 4), 10f, 90f);
 		csMonsterNav[] t_Navs = Object.FindObjectsOfType<csMonsterNav>();
-		t_Scene.Seconds(0.5f);
-		Assert.Equal((3, 0), (t_Navs[0].mCurrentTile.mTileIndexX, t_Navs[0].mCurrentTile.mTileIndexY));
-		Assert.Equal((0, 3), (t_Navs[1].mCurrentTile.mTileIndexX, t_Navs[1].mCurrentTile.mTileIndexY));
+		t_Scene.Seconds(1.1f);
+		Assert.Equal((1, 0), (t_Navs[0].mCurrentTile.mTileIndexX, t_Navs[0].mCurrentTile.mTileIndexY));
+		Assert.Equal((0, 1), (t_Navs[1].mCurrentTile.mTileIndexX, t_Navs[1].mCurrentTile.mTileIndexY));
 	}
 }
