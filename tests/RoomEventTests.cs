@@ -508,4 +508,173 @@ public class RoomEventTests
 		Assert.Equal(0f, t_Stone.transform.position.y);
 		Assert.False(S.Tile(2, 2).mEnableMove);
 	}
+
+	// A window on the faced tile whose remote turns on a switch that opens bars over tile (2, 2).
+	csEventController_3_23_SteelBarredWindow Bars(params string[] _data)
+	{
+		csEventController_3_23_SteelBarredWindow t_Bars = null;
+		Face<csEventController_1_25_SteelBarredWindow>(e => e.mSwitch = Add<csEventController_1_25_Switch>(4, 4, w =>
+		{
+			t_Bars = Obj("Bars").AddComponent<csEventController_3_23_SteelBarredWindow>();
+			t_Bars.mTiles = new[] { S.Tile(2, 2) };
+			t_Bars.mFrame_Close = S.Create("Frame", t_Bars.gameObject);
+			w.mSwitchObjects = new csSwitchObject[] { t_Bars };
+		}), _data);
+		return t_Bars;
+	}
+
+	[Fact]
+	public void SwitchesOpenTheirBarsAndComeBackOnANewStart()
+	{
+		csEventController_3_23_SteelBarredWindow t_Bars = Bars();
+		Assert.False(S.Tile(2, 2).mEnableMove);
+		Assert.True(t_Bars.mFrame_Close.activeSelf);
+		A();
+		Assert.Equal(LO.SysString("sys_event_close5"), Read());
+		Use("item_2_38_remote_control5");
+		Assert.True(S.Tile(2, 2).mEnableMove);
+		Assert.False(S.Tile(2, 2).mHaveEvent || t_Bars.mFrame_Close.activeSelf);
+		Assert.Equal("0", Count("item_2_38_remote_control5"));
+
+		t_Bars = Bars("EVENT_4_4", "Y");
+		Assert.True(S.Tile(2, 2).mEnableMove);
+		Assert.False(t_Bars.mFrame_Close.activeSelf);
+
+		Face<csEventController_1_28_SteelBarredWindow>(e => e.mSwitch = Add<csEventController_1_28_Switch>(4, 4, w => w.mSwitchObjects = new csSwitchObject[0]));
+		Use("item_1_15_remote_control6");
+		Assert.Equal("Y", S.Info.GetStringData("EVENT_4_4"));
+
+		foreach(string t_Saved in new[] { "N", "Y" })
+		{
+			csEventController_2_28_Switch t_Switch = Face<csEventController_2_28_Switch>(e =>
+			{
+				e.mSwitchOnSprite = Obj("On");
+				e.mSwitchOffSprite = Obj("Off");
+				e.mSteelBarredWindow = Obj("Window");
+				e.mEnableMoveControlTiles = new[] { S.Tile(2, 2) };
+				S.Tile(2, 2).mEnableMove = false;
+				Add<csEventInfoMessage>(2, 2);
+			}, "EVENT_0_1", t_Saved);
+			if(t_Saved == "N")
+			{
+				A();
+				Assert.Null(Msg());
+				Assert.False(t_Switch.mSwitchOnSprite.activeSelf);
+				t_Switch.SwitchOn();
+				Assert.Equal(T("text_3_25_2"), Read());
+			}
+			Assert.True(t_Switch.mSwitchOnSprite.activeSelf && !t_Switch.mSwitchOffSprite.activeSelf && !t_Switch.mSteelBarredWindow.activeSelf);
+			Assert.True(S.Tile(2, 2).mEnableMove);
+			Assert.Null(S.Tile(2, 2).GetComponent<csEventInfoMessage>());
+			A();
+			Assert.Equal(T("text_3_23_5"), Read());
+		}
+
+		csEventController_3_27_Switch t_Switch27 = Face<csEventController_3_27_Switch>(e =>
+		{
+			e.mSwitchOnSprite = Obj("On");
+			e.mSwitchOffSprite = Obj("Off");
+			e.mSteelBarredWindow = Obj("Window");
+			e.mEnableMoveControlTiles = new[] { S.Tile(2, 2) };
+			S.Tile(2, 2).mEnableMove = false;
+		});
+		Assert.True(t_Switch27.mSwitchOffSprite.activeSelf);
+		t_Switch27.SwitchOn();
+		Assert.Equal(T("text_3_25_2"), Read());
+		Assert.True(S.Tile(2, 2).mEnableMove);
+		Assert.False(t_Switch27.mSteelBarredWindow.activeSelf);
+	}
+
+	[Fact]
+	public void MirrorsSignDoorsNotesClosetsAndDisabledObjects()
+	{
+		S = new PlayScene(5, 5, 1, 1);
+		csEventController_2_12_BlueMan t_BlueMan = Obj("BlueMan").AddComponent<csEventController_2_12_BlueMan>();
+		t_BlueMan.mEventKey = "EVENT_BlueMan";
+		foreach((int, int) t_Tile in new[] { (1, 2), (2, 1), (0, 1) })
+		{
+			S.Tile(t_Tile.Item1, t_Tile.Item2).mEnableMove = false;
+			Action<csEventController_2_12_Mirror> t_Setup = e => { e.mCrack = Obj("Crack"); e.mPiece = Obj("Piece"); e.mBlueManCom = t_BlueMan; };
+			if(t_Tile.Item1 == 0) Add<csEventController_2_12_CentErMirror>(0, 1, t_Setup);
+			else Add(t_Tile.Item1, t_Tile.Item2, t_Setup);
+		}
+		Begin();
+		Use("item_2_20_small_hammer");
+		Use("item_2_20_small_hammer");
+		Assert.Equal("1", S.Info.GetStringData("EVENT_Room_2_12_BrokenMirrorCount"));
+		S.Walk("PadRight");
+		Use("item_2_20_small_hammer");
+		S.Walk("PadLeft");
+		Use("item_2_20_small_hammer");
+		Assert.Equal("0", Count("item_2_20_small_hammer"));
+		Assert.Equal("1", Count("item_2_12_projector_lens"));
+		Assert.True(t_BlueMan.gameObject.activeSelf);
+		Assert.Equal(T("text_2_12_10"), Read());
+		Assert.False(t_BlueMan.gameObject.activeSelf);
+		Assert.Equal("Y", S.Info.GetStringData("EVENT_BlueMan"));
+
+		S = new PlayScene();
+		csEventController_1_3_Sign t_Sign = Add<csEventController_1_3_Sign>(4, 4, e => e.mAnswer = "321");
+		for(int i = 1; i <= 3; i++) Add<csEventController_1_3_Keyboard>(i, 0, e => { e.mSign = t_Sign; e.mScale = i.ToString(); });
+		Begin();
+		foreach(string t_Pad in new[] { "PadRight", "PadRight", "PadRight", "PadLeft" }) S.Walk(t_Pad);
+		Assert.Null(Msg());
+		S.Walk("PadLeft");
+		Assert.Equal(LO.SysString("sys_event_open2"), Read());
+		Assert.Equal("Y", S.Info.GetStringData("EVENT_4_4"));
+		foreach(string t_Pad in new[] { "PadRight", "PadRight", "PadLeft", "PadLeft" }) S.Walk(t_Pad);
+		Assert.Null(Msg());
+
+		csEventController_3_38_Door t_Door = Face<csEventController_3_38_Door>();
+		A();
+		Assert.Null(Msg());
+		t_Door.mEventState = "LOCK";
+		A();
+		Assert.Equal(LO.SysString("sys_event_close7"), Read());
+
+		Face<csEventController_2_40_Lock>(e => e.mLockedMessage = "text_2_42_18");
+		A();
+		Assert.Equal(T("text_2_42_18"), Read());
+		Assert.True(AudioController.IsPlaying("sound_2_44_instruments_cabinet_glass_music"));
+		S.Info.SetStringData("EVENT_0_1", "Y");
+		S.Seconds(0.5f);
+		A();
+		Assert.Null(Msg());
+
+		Face<csEventController_3_10_Note>();
+		A();
+		Assert.Equal(T("text_3_10_2"), Read());
+		PlayerPrefs.SetString("App_sys_camera_zoom", "Y");
+		A();
+		Assert.Equal(T("text_3_10_3"), Read());
+		Assert.Equal("Y", S.Info.GetStringData("EVENT_0_1"));
+
+		csEventController_3_1_Closet t_Closet = Face<csEventController_3_1_Closet>(e => { e.mCloseCloset = Obj("Closed"); e.mOpenCloset = Obj("Open"); });
+		A();
+		Assert.Null(Msg());
+		t_Closet.mOpenCloset.SetActive(false);
+		A();
+		Assert.Equal(T("text_3_1_3"), Read());
+
+		S = new PlayScene();
+		csEventController_2_14_KeyDisable t_Key = Obj("Key").AddComponent<csEventController_2_14_KeyDisable>();
+		t_Key.mEventKey = "EVENT_Key";
+		csEventController_2_18_MemoDisable t_Memo = Obj("Memo").AddComponent<csEventController_2_18_MemoDisable>();
+		t_Memo.mEventKey = "EVENT_Memo";
+		csEventController_3_20_SoundTrigger t_Sound = Obj("Sound").AddComponent<csEventController_3_20_SoundTrigger>();
+		t_Sound.mEventKey = "EVENT_Sound";
+		t_Sound.mSoundTag = "sound_3_20";
+		Begin();
+		Assert.Null(Msg());
+		t_Key.gameObject.SetActive(false);
+		t_Memo.gameObject.SetActive(false);
+		t_Sound.gameObject.SetActive(false);
+		Assert.Equal("Y", S.Info.GetStringData("EVENT_Key"));
+		Assert.True(AudioController.IsPlaying("sound_3_20"));
+		Assert.Equal(T("text_2_18_3"), Read());
+		Assert.Equal(LO.SysString("sys_event_open2"), Read());
+		t_Memo.gameObject.SetActive(true);
+		t_Memo.gameObject.SetActive(false);
+		Assert.Null(Msg());
+	}
 }
