@@ -36,7 +36,6 @@ namespace UnityEngine
 		public float z;
 
 		public Vector3(float _x, float _y, float _z) { x = _x; y = _y; z = _z; }
-		public Vector3(float _x, float _y) { x = _x; y = _y; z = 0f; }
 
 		public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
 		public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
@@ -68,7 +67,6 @@ namespace UnityEngine
 	{
 		public Vector3 eulerAngles;
 
-		public static Quaternion identity { get { return new Quaternion(); } }
 		public static Quaternion Euler(float _x, float _y, float _z) { return new Quaternion { eulerAngles = new Vector3(_x, _y, _z) }; }
 	}
 

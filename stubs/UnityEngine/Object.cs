@@ -223,7 +223,7 @@ namespace UnityEngine
 		Transform mParent;
 		public Vector3 localPosition;
 		public Vector3 localScale = Vector3.one;
-		public Quaternion rotation = Quaternion.identity;
+		public Quaternion rotation;
 
 		public Vector3 position
 		{
