@@ -16,6 +16,7 @@ public class csMonsterNav : csEventReceiver {
 	// Every monster searches the same nodes; each keeps its parents under its own key.
 	private static Dictionary<GameObject, PathNode> mNodes = new Dictionary<GameObject, PathNode>();
 	private static int mNavCount = 0;
+	private static readonly int[,] mSteps = { { 1, 0 }, { -1, 0 }, { 0, 1 }, { 0, -1 } };
 
 	private string mNavKey;
 	private csMonsterNavAni mNavAni;
@@ -114,6 +115,10 @@ public class csMonsterNav : csEventReceiver {
 		PathNode t_Goal = GetNode(_goal);
 		t_Start.InitStartNode(mNavKey);
 
+		// The tiles are looked up once for the whole search.
+		Dictionary<(int, int), csTileInfo> t_Tiles = new Dictionary<(int, int), csTileInfo>();
+		foreach(csTileInfo t_Tile in FindObjectsOfType<csTileInfo>()) t_Tiles.TryAdd((t_Tile.mTileIndexX, t_Tile.mTileIndexY), t_Tile);
+
 		Dictionary<PathNode, float> t_Cost = new Dictionary<PathNode, float>();
 		t_Cost[t_Start] = 0f;
 		t_Start.estimatedCost = Estimate(t_Start, t_Goal);
@@ -131,10 +136,10 @@ public class csMonsterNav : csEventReceiver {
 			if(t_Node == t_Goal) return true;
 			t_Closed.Add(t_Node);
 
-			int[,] t_Steps = { { 1, 0 }, { -1, 0 }, { 0, 1 }, { 0, -1 } };
 			for(int i = 0; i < 4; i++)
 			{
-				csTileInfo t_Tile = csTileInfo.GetTileInfo((int)t_Node.pos.x + t_Steps[i, 0], (int)t_Node.pos.y + t_Steps[i, 1]);
+				csTileInfo t_Tile;
+				t_Tiles.TryGetValue(((int)t_Node.pos.x + mSteps[i, 0], (int)t_Node.pos.y + mSteps[i, 1]), out t_Tile);
 				if(t_Tile == null || !t_Tile.mEnableMove) continue;
 
 				PathNode t_Next = GetNode(t_Tile);
