@@ -159,6 +159,7 @@ public class csCenterMessageController : csPopup
 		{
 			GameObject t_PlayController = GameObject.Find("PlayGameController");
 			csPlayGameController t_PlayGameController = t_PlayController.GetComponent<csPlayGameController>();
+			t_PlayGameController.ShowKeyPad();
 			
 			CloseObject();
 			if(mListener != null) mListener.Listener(mTag, null);

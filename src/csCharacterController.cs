@@ -7,7 +7,13 @@ using UnityEngine;
 public class csCharacterController : MonoBehaviour {
 
 	public csCharacter mCharacter;
-	public string mInputString = string.Empty;
+	// "Default" is no direction; the pad's "" for no touch is kept as "Default".
+	private string mInput = "Default";
+	public string mInputString
+	{
+		get { return mInput; }
+		set { mInput = value == string.Empty ? "Default" : value; }
+	}
 
 	public GameObject mPlayerStartTile;
 	public GameObject mCurrentPlayerTile;
@@ -45,7 +51,7 @@ public class csCharacterController : MonoBehaviour {
 			return;
 		}
 
-		if(mInputString == string.Empty) return;
+		if(mInputString == "Default") return;
 
 		// The character always turns to the input, and steps only onto a walkable tile.
 		mDirection = mInputString;

@@ -53,6 +53,8 @@ public class csMukJJIBBaController : MonoBehaviour {
 	{
 		mFirst = string.Empty;
 		mSecond = string.Empty;
+		mResultLabel1.text = string.Empty;
+		mResultLabel2.text = string.Empty;
 	}
 	
 	public void ButtonActionEnter()
@@ -69,6 +71,9 @@ public class csMukJJIBBaController : MonoBehaviour {
 				AudioController.Play("sound_0_09_ui_click");
 				
 				Dictionary<string, string> t_ResultMuk = new Dictionary<string, string>();
+				t_ResultMuk.Add("FIRST", mFirst);
+				t_ResultMuk.Add("SECOND", mSecond);
+				mListener.Listener("MukJJIBBaResult", t_ResultMuk);
 				
 				mListener = null;
 				

@@ -81,7 +81,7 @@ public class ComponentTests
 	}
 
 	[Fact]
-	public void OperatorPickerTakesTwoPicksAndGivesThePadBack()
+	public void OperatorPickerHandsItsTwoPicksToItsListenerAndGivesThePadBack()
 	{
 		PlayScene t_Scene = new PlayScene();
 		GameObject t_Object = t_Scene.Create("Picker");
@@ -106,10 +106,14 @@ public class ComponentTests
 		Assert.Equal("+", t_Picker.mResultLabel1.text);
 		Assert.Equal("÷", t_Picker.mResultLabel2.text);
 		t_Picker.ButtonActionClear();
-		Assert.Equal(string.Empty, t_Picker.mFirst + t_Picker.mSecond);
+		Assert.Equal(string.Empty, t_Picker.mResultLabel1.text + t_Picker.mResultLabel2.text);
+		t_Picker.ButtonActionMulti();
+		t_Picker.ButtonActionPlus();
 
 		t_Scene.Play.HideKeyPad();
 		t_Picker.ButtonActionEnter();
+		Assert.Equal(new[] { "MukJJIBBaResult" }, t_Recorder.Tags);
+		Assert.Equal("×+", t_Recorder.Info["FIRST"] + t_Recorder.Info["SECOND"]);
 		t_Scene.Seconds(0.5f);
 		Assert.False(t_Object.activeSelf);
 		Assert.True(t_Scene.Pad.mButtonListLeft.activeSelf);
@@ -186,7 +190,7 @@ public class ComponentTests
 
 		EngineLoop.ClearTouches();
 		t_Scene.Frames(1);
-		Assert.Equal(string.Empty, t_Scene.Character.mInputString);
+		Assert.Equal("Default", t_Scene.Character.mInputString);
 		Assert.Equal(1f, t_Pad.mBtn_Right.color.r);
 
 		t_Pad.HideKeyPad();

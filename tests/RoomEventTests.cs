@@ -341,6 +341,10 @@ public class RoomEventTests
 		Assert.Null(Msg());
 		S.Seconds(1f);
 		Assert.Equal(T("text_3_26_1"), Read());
+		S.Seconds(0.5f);
+		Assert.True(S.Pad.mButtonListLeft.activeSelf);
+		S.Walk("PadLeft");
+		Assert.Same(S.Tile(0, 0).gameObject, S.Character.mCurrentPlayerTile);
 
 		csBGMManager.ResumePlay();
 		csBGMManager.PlayBGM("bgm_room");
@@ -374,6 +378,7 @@ public class RoomEventTests
 		Assert.False(t_Spider.mSpider.activeSelf);
 		Assert.Equal(T("text_1_6_7"), Read());
 		Assert.True(t_Spider.mSpider.activeSelf);
+		S.Seconds(0.5f);
 		Assert.False(S.Pad.mButtonListLeft.activeSelf);
 	}
 

@@ -23,7 +23,7 @@ public class TrailTests
 	}
 
 	[Fact]
-	public void ChildFollowsTheWalkedTilesAndReportsASteppingBackOnce()
+	public void ChildTrailsOneTileBehindAndReportsOnlyARealStepBack()
 	{
 		PlayScene t_Scene = new PlayScene();
 		Recorder t_Recorder = t_Scene.Create("Listener").AddComponent<Recorder>();
@@ -34,14 +34,17 @@ public class TrailTests
 		t_Scene.Activate();
 		Assert.True(t_Child.mNavAni.mAnimator.gameObject.activeSelf);
 
-		t_Scene.Walk("PadRight");
+		WalkRight(t_Scene, 3);
+		Assert.Equal(new Vector3(2f, 0f, 0f), t_Child.transform.position);
+		Assert.Empty(t_Recorder.Tags);
+
+		// Turning back halfway through a step right: the player ends the step, then steps back.
+		EngineLoop.SetTouches(new Touch { position = GameObject.Find("PadRight").transform.position, phase = TouchPhase.Stationary });
+		t_Scene.Frames(3);
+		t_Scene.Walk("PadLeft");
 		Assert.Empty(t_Recorder.Tags);
 		t_Scene.Walk("PadLeft");
 		Assert.Equal(new[] { "Caught" }, t_Recorder.Tags);
-
-		WalkRight(t_Scene, 2);
-		Assert.Equal(new Vector3(2f, 0f, 0f), t_Child.transform.position);
-		Assert.Single(t_Recorder.Tags);
 	}
 
 	[Fact]
