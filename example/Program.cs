@@ -53,8 +53,8 @@ public static class Program
 		return true;
 	}
 
-	// Opens the inventory and lists its rows; with a row number, taps that row and chooses its
-	// item for B.
+	// Opens the inventory, lists its rows and closes it; with a row number, taps that row and
+	// chooses its item for B.
 	static bool Inventory(PlayScene _scene, string[] _words)
 	{
 		if(GameObject.Find("PopupInventory") == null) _scene.Pad.ButtonAction_Inventory();
@@ -68,6 +68,8 @@ public static class Program
 		{
 			for(int i = 0; i < t_Rows.Length; i++) Console.WriteLine("  " + (i + 1) + ". " + t_Rows[i].mItemNameLabel.text + " " + t_Rows[i].mCountLabel.text);
 			Console.WriteLine("  " + t_Popup.mCurrentDescLabel.text);
+			t_Popup.ButtonActionClose();
+			_scene.Frames(1);
 			return true;
 		}
 		if(!int.TryParse(_words[1], out t_Row) || t_Row < 1 || t_Row > t_Rows.Length) return false;

@@ -3,6 +3,11 @@
 /// </summary>
 public class csEventController_2_12_BlueMan : csTileEventBase {
 
+	public override void CustomStart()
+	{
+		if(mIsEventOver) gameObject.SetActive(false);
+	}
+
 	public void BlueManEventOver()
 	{
 		mInfoController.SetStringData(mEventKey, "Y");

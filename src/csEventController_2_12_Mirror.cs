@@ -10,6 +10,15 @@ public class csEventController_2_12_Mirror : csTileEventBase {
 	public GameObject mPiece;
 	public csEventController_2_12_BlueMan mBlueManCom;
 
+	public override void CustomStart()
+	{
+		if(mIsEventOver)
+		{
+			mCrack.SetActive(true);
+			mPiece.SetActive(true);
+		}
+	}
+
 	public override void ItemUse(string _itemTag)
 	{
 		base.ItemUse(_itemTag);
@@ -32,6 +41,10 @@ public class csEventController_2_12_Mirror : csTileEventBase {
 		t_Count = (int.Parse(t_Count) + 1).ToString();
 		mInfoController.SetStringData("EVENT_Room_2_12_BrokenMirrorCount", t_Count);
 
-		if(t_Count == "3") mBlueManCom.BlueManEventOver();
+		if(t_Count == "3")
+		{
+			mInfoController.SubItemCount("item_2_20_small_hammer", "1");
+			mBlueManCom.BlueManEventOver();
+		}
 	}
 }

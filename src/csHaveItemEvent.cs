@@ -1,12 +1,19 @@
 using UnityEngine;
 
 /// <summary>
-/// A tile that holds an item: A gives the item once, saves the event key and runs EventClear.
+/// A tile that holds an item: A gives the item once, hides it, saves the event key and runs
+/// EventClear.
 /// </summary>
 public class csHaveItemEvent : csTileEventBase {
 
 	public GameObject mItemObject;
 	public string mItemKey = string.Empty;
+
+	public override void CustomStart()
+	{
+		// A taken item stays hidden when the room starts again.
+		if(mIsEventOver && mItemObject != null) mItemObject.SetActive(false);
+	}
 
 	public override void Action()
 	{
@@ -17,6 +24,7 @@ public class csHaveItemEvent : csTileEventBase {
 		mInfoController.AddItemCount(mItemKey, "1");
 		mInfoController.SetStringData(mEventKey, "Y");
 		mIsEventOver = true;
+		if(mItemObject != null) mItemObject.SetActive(false);
 		EventClear();
 	}
 }

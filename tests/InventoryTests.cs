@@ -30,6 +30,7 @@ public class InventoryTests
 		Assert.Equal("(2)", Row(t_Popup, 0).mCountLabel.text);
 		Assert.Equal("Cabinet Key", Row(t_Popup, 1).mItemNameLabel.text);
 		Assert.Equal(0.1f, Time.timeScale);
+		Assert.Equal("No item selected.", t_Popup.mCurrentDescLabel.text);
 
 		Row(t_Popup, 1).ButtonAction();
 		Assert.True(Row(t_Popup, 1).mSelectLine.activeSelf);
@@ -106,5 +107,18 @@ public class InventoryTests
 		Assert.Equal("0", t_Info.ItemCount("item_2_5_saw"));
 		Assert.Equal("Y", t_Info.GetStringData("ITEM_item_2_5_saw"));
 		Assert.Equal(string.Empty, t_Info.GetStringData("never_set"));
+	}
+
+	[Fact]
+	public void ExampleClosesTheListedInventorySoALaterRowIsChosenFromTheNewList()
+	{
+		System.IO.TextWriter t_Console = System.Console.Out;
+		System.IO.StringWriter t_Written = new System.IO.StringWriter();
+		System.Console.SetIn(new System.IO.StringReader("inventory\nup\na\ninventory 1\n"));
+		System.Console.SetOut(t_Written);
+		try { Program.Main(); }
+		finally { System.Console.SetOut(t_Console); }
+		Assert.DoesNotContain("Unknown command.", t_Written.ToString());
+		Assert.Contains("B: Puzzle Box Key", t_Written.ToString());
 	}
 }

@@ -208,18 +208,26 @@ public class RoomEventTests
 		Assert.Equal("Y", S.Info.GetStringData("EVENT_Room_1_5_MonsterAppear"));
 
 		csEventController_1_37_Cabinet t_Cabinet = null;
-		Face<csEventController_1_37_Beaker>(e =>
+		csEventController_1_37_Beaker Beaker(params string[] _data)
 		{
-			e.mItemKey = "item_1_37_Beaker";
-			t_Cabinet = Obj("Cabinet").AddComponent<csEventController_1_37_Cabinet>();
-			t_Cabinet.mOpenObj = S.Create("Open", t_Cabinet.gameObject);
-			t_Cabinet.mCloseObj = S.Create("Closed", t_Cabinet.gameObject);
-			t_Cabinet.mOpenObj.SetActive(false);
-			e.mCabinets = new[] { t_Cabinet };
-		});
+			return Face<csEventController_1_37_Beaker>(e =>
+			{
+				e.mItemKey = "item_1_37_Beaker";
+				e.mItemObject = Obj("Beaker");
+				t_Cabinet = Obj("Cabinet").AddComponent<csEventController_1_37_Cabinet>();
+				t_Cabinet.mEventKey = e.mEventKey;
+				t_Cabinet.mOpenObj = S.Create("Open", t_Cabinet.gameObject);
+				t_Cabinet.mCloseObj = S.Create("Closed", t_Cabinet.gameObject);
+				t_Cabinet.mOpenObj.SetActive(false);
+				e.mCabinets = new[] { t_Cabinet };
+			}, _data);
+		}
+		Beaker();
 		A();
 		Assert.True(t_Cabinet.mOpenObj.activeSelf && !t_Cabinet.mCloseObj.activeSelf);
 		Assert.Equal("Y", S.Info.GetStringData("EVENT_Room_1_37_MonsterWarning"));
+		Assert.False(Beaker("EVENT_0_1", "Y").mItemObject.activeSelf);
+		Assert.True(t_Cabinet.mOpenObj.activeSelf && !t_Cabinet.mCloseObj.activeSelf);
 
 		csEventController_1_20_Item t_Item = Face<csEventController_1_20_Item>(e =>
 		{
@@ -617,6 +625,28 @@ public class RoomEventTests
 		Assert.Equal(T("text_2_12_10"), Read());
 		Assert.False(t_BlueMan.gameObject.activeSelf);
 		Assert.Equal("Y", S.Info.GetStringData("EVENT_BlueMan"));
+
+		csEventController_2_12_Mirror Mirror(params string[] _data)
+		{
+			return Face<csEventController_2_12_Mirror>(e =>
+			{
+				e.mCrack = S.Create("Crack", e.gameObject);
+				e.mPiece = S.Create("Piece", e.gameObject);
+				e.mCrack.SetActive(false);
+				e.mPiece.SetActive(false);
+				e.mBlueManCom = t_BlueMan = Obj("BlueMan").AddComponent<csEventController_2_12_BlueMan>();
+				t_BlueMan.mEventKey = "EVENT_BlueMan";
+			}, _data);
+		}
+		// A plain mirror broken third uses up the hammer too.
+		Mirror("EVENT_Room_2_12_BrokenMirrorCount", "2");
+		Use("item_2_20_small_hammer");
+		Assert.Equal("0", Count("item_2_20_small_hammer"));
+		Assert.False(t_BlueMan.gameObject.activeSelf);
+		// A new start keeps a broken mirror broken and the blue man gone.
+		csEventController_2_12_Mirror t_Broken = Mirror("EVENT_0_1", "Y", "EVENT_BlueMan", "Y");
+		Assert.True(t_Broken.mCrack.activeSelf && t_Broken.mPiece.activeSelf);
+		Assert.False(t_BlueMan.gameObject.activeSelf);
 
 		S = new PlayScene();
 		csEventController_1_3_Sign t_Sign = Add<csEventController_1_3_Sign>(4, 4, e => e.mAnswer = "321");

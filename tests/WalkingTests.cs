@@ -58,11 +58,13 @@ public class WalkingTests
 	{
 		PlayScene t_Scene = new PlayScene(5, 5, 0, 1);
 		t_Scene.Tile(0, 0).mEnableMove = false;
-		t_Scene.AddEvent<csEventController_1_21_Ventilator>(0, 0, e => { e.mEventKey = "EVENT_Vent"; e.mItemKey = "item_1_21_shelves_key"; });
+		csEventController_1_21_Ventilator t_Vent = t_Scene.AddEvent<csEventController_1_21_Ventilator>(0, 0, e => { e.mEventKey = "EVENT_Vent"; e.mItemKey = "item_1_21_shelves_key"; e.mItemObject = t_Scene.Create("Key"); });
 		t_Scene.Activate();
 
 		t_Scene.Walk("PadUp");
+		Assert.True(t_Vent.mItemObject.activeSelf);
 		t_Scene.Pad.ButtonAction_A();
+		Assert.False(t_Vent.mItemObject.activeSelf);
 		Assert.Equal("1", t_Scene.Info.ItemCount("item_1_21_shelves_key"));
 		Assert.Equal("Y", t_Scene.Info.GetStringData("EVENT_Vent"));
 		Assert.Equal(LO.String("text_1_21_2"), t_Scene.Message().mMessageContainer[0]);
