@@ -66,14 +66,17 @@ public class csMonsterNav : csEventReceiver {
 	}
 
 	/// <summary>
-	/// The tile after the current one on the last path found, or null when there is none.
+	/// The tile after the current one on the last path found, or null when there is none or it was
+	/// blocked since the search.
 	/// </summary>
 	csTileInfo NextStep()
 	{
 		PathNode t_Current = GetNode(mCurrentTile);
 		for(PathNode t_Node = mGoalNode; t_Node != null; t_Node = t_Node.GetParentNodeForKey(mNavKey))
 		{
-			if(t_Node.GetParentNodeForKey(mNavKey) == t_Current) return t_Node.mGameObject.GetComponent<csTileInfo>();
+			if(t_Node.GetParentNodeForKey(mNavKey) != t_Current) continue;
+			csTileInfo t_Tile = t_Node.mGameObject.GetComponent<csTileInfo>();
+			return t_Tile.mEnableMove ? t_Tile : null;
 		}
 		return null;
 	}

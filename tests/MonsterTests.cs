@@ -52,6 +52,15 @@ public class MonsterTests
 		csMonsterNav t_Nav = Object.FindObjectsOfType<csMonsterNav>()[0];
 		Assert.Equal(new[] { (4, 4) }, Follow(t_Scene, t_Nav, 2f));
 		Assert.False(t_Scene.IsGameOver());
+
+		// Blocked after the search: the monster stops before the tile instead of walking its old path.
+		t_Scene.Tile(0, 1).mEnableMove = true;
+		t_Scene.Play.MonsterAppear("monster_head", t_Scene.Tile(0, 4), 10f, 300f);
+		t_Nav = Object.FindObjectsOfType<csMonsterNav>()[1];
+		t_Scene.Frames(1);
+		t_Scene.Tile(0, 1).mEnableMove = false;
+		Assert.Equal(new[] { (0, 4), (0, 3), (0, 2) }, Follow(t_Scene, t_Nav, 4f));
+		Assert.False(t_Scene.IsGameOver());
 	}
 
 	[Fact]
