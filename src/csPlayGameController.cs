@@ -93,7 +93,8 @@ public class csPlayGameController : MonoBehaviour {
 
 	public void ShowGameOverPanel(float _delay = 0f)
 	{
-		HideKeyPad();
+		// The pad stays hidden for good, even when an open message closes after this.
+		mGamePadController.CompusionPadControlEnable(false);
 		if(_delay > 0f) Invoke("OpenGameOverPanel", _delay);
 		else OpenGameOverPanel();
 	}

@@ -67,12 +67,19 @@ public class PlayControllerTests
 	{
 		PlayScene t_Scene = NewScene(out Recorder t_Recorder);
 
+		t_Scene.Play.ShowMessagePopup("Still open");
 		t_Scene.Play.ShowGameOverPanel(1f);
 		Assert.False(t_Scene.Pad.mButtonListLeft.activeSelf);
 		t_Scene.Frames(25);
 		Assert.False(t_Scene.IsGameOver());
 		t_Scene.Frames(10);
 		Assert.True(t_Scene.IsGameOver());
+
+		// The message open at the game over closes without giving the pad back.
+		t_Scene.TapAll();
+		t_Scene.Seconds(0.5f);
+		Assert.Null(t_Scene.Message());
+		Assert.False(t_Scene.Pad.mButtonListLeft.activeSelf);
 	}
 
 	[Fact]
