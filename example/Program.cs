@@ -29,7 +29,7 @@ public static class Program
 		Console.WriteLine("Commands: up, down, left, right, a, b, inventory [row], tap, wait, quit");
 		Show(t_Scene);
 		string t_Line;
-		while((t_Line = Console.ReadLine()) != null && t_Line.Trim() != "quit")
+		while((t_Line = Console.ReadLine()) != null && t_Line.Trim().ToLowerInvariant() != "quit")
 		{
 			string[] t_Words = t_Line.Trim().ToLowerInvariant().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if(t_Words.Length == 0) continue;
@@ -54,7 +54,7 @@ public static class Program
 	}
 
 	// Opens the inventory, lists its rows and closes it; with a row number, taps that row and
-	// chooses its item for B.
+	// chooses its item for B, or closes it again when there is no such row.
 	static bool Inventory(PlayScene _scene, string[] _words)
 	{
 		if(GameObject.Find("PopupInventory") == null) _scene.Pad.ButtonAction_Inventory();
@@ -64,19 +64,21 @@ public static class Program
 		csInventoryButtonItem[] t_Rows = new csInventoryButtonItem[t_Grid.childCount];
 		for(int i = 0; i < t_Rows.Length; i++) t_Rows[i] = t_Grid.GetChild(i).GetComponent<csInventoryButtonItem>();
 		int t_Row;
+		if(_words.Length > 1 && int.TryParse(_words[1], out t_Row) && t_Row >= 1 && t_Row <= t_Rows.Length)
+		{
+			t_Rows[t_Row - 1].ButtonAction();
+			t_Popup.SettingItemUseMode();
+			_scene.Frames(1);
+			return true;
+		}
 		if(_words.Length < 2)
 		{
 			for(int i = 0; i < t_Rows.Length; i++) Console.WriteLine("  " + (i + 1) + ". " + t_Rows[i].mItemNameLabel.text + " " + t_Rows[i].mCountLabel.text);
 			Console.WriteLine("  " + t_Popup.mCurrentDescLabel.text);
-			t_Popup.ButtonActionClose();
-			_scene.Frames(1);
-			return true;
 		}
-		if(!int.TryParse(_words[1], out t_Row) || t_Row < 1 || t_Row > t_Rows.Length) return false;
-		t_Rows[t_Row - 1].ButtonAction();
-		t_Popup.SettingItemUseMode();
+		t_Popup.ButtonActionClose();
 		_scene.Frames(1);
-		return true;
+		return _words.Length < 2;
 	}
 
 	static void Show(PlayScene _scene)

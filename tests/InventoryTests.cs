@@ -110,15 +110,16 @@ public class InventoryTests
 	}
 
 	[Fact]
-	public void ExampleClosesTheListedInventorySoALaterRowIsChosenFromTheNewList()
+	public void ExampleClosesTheListedInventoryOrAnUnknownRowSoALaterRowIsChosenFromTheNewList()
 	{
 		System.IO.TextWriter t_Console = System.Console.Out;
 		System.IO.StringWriter t_Written = new System.IO.StringWriter();
-		System.Console.SetIn(new System.IO.StringReader("inventory\nup\na\ninventory 1\n"));
+		System.Console.SetIn(new System.IO.StringReader("inventory\ninventory 9\nup\na\ninventory 1\n"));
 		System.Console.SetOut(t_Written);
 		try { Program.Main(); }
 		finally { System.Console.SetOut(t_Console); }
-		Assert.DoesNotContain("Unknown command.", t_Written.ToString());
+		// Only the unknown row 9 is refused.
+		Assert.Equal(2, t_Written.ToString().Split("Unknown command.").Length);
 		Assert.Contains("B: Puzzle Box Key", t_Written.ToString());
 	}
 }
