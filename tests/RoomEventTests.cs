@@ -280,6 +280,9 @@ public class RoomEventTests
 		Assert.Equal(0, Monsters());
 		Pass<csEventController_1_6_MonsterTrigger>(e => { e.mActivateKey = "EVENT_Armed"; e.mCreateMonsterTile = S.Tile(4, 4); }, "EVENT_Armed", "Y");
 		Assert.Equal(1, Monsters());
+		S.Walk("PadLeft");
+		S.Walk("PadRight");
+		Assert.Equal(1, Monsters());
 
 		csEventController_2_29_PassTileMonsterTrigger t_Trigger = Pass<csEventController_2_29_PassTileMonsterTrigger>(e => { e.mSavePoint = Add<csEventSavePoint>(3, 3); e.mCreateMonsterTile = S.Tile(4, 4); }, "ITEM_item_2_30_woman_passage_key", "Y");
 		Assert.Equal(1, Monsters());
