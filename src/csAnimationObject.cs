@@ -36,8 +36,8 @@ public class csAnimationObject : MonoBehaviour {
 		int tmpSpriteIdx = 0;
 		float tmpFrameTick = 0f;
 		// This spaces the first and last frames across _leadTime, e.g. 1s over 5 sprites gives
-		// 0.25s per step.
-		float tmpTransIdxTime = (float)(_leadTime / (mSpriteCount - 1));
+		// 0.25s per step; a single sprite takes one step of _leadTime.
+		float tmpTransIdxTime = (float)(_leadTime / Mathf.Max(mSpriteCount - 1, 1));
 
 		while (true)
 		{

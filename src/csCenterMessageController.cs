@@ -92,6 +92,10 @@ public class csCenterMessageController : csPopup
 						{
 							t_WillAdd = mCurrentString.Substring(0, t_CurrentText.Length + 8);		
 						}
+						else if(mCurrentString.Substring(t_CurrentText.Length + 2, 1) == "]")
+						{
+							t_WillAdd = mCurrentString.Substring(0, t_CurrentText.Length + 3);
+						}
 						else
 						{
 							t_WillAdd = mCurrentString.Substring(0, t_CurrentText.Length + 1);		

@@ -11,7 +11,7 @@ public class csEventController_1_40_Statue : csTileEventBase {
     public override void CustomStart()
     {
         base.CustomStart();
-        mStatue.SetActive(false);
+        mStatue.SetActive(mIsEventOver);
     }
 
     public override void Action()

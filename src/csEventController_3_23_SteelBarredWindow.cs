@@ -39,7 +39,7 @@ public class csEventController_3_23_SteelBarredWindow : csSwitchObject
 			tile.mEnableMove = true;
 			tile.mHaveEvent = false;
 			mFrame_Close.SetActive(false);
-			mPlayObject.GetComponent<csPlayGameController>().AudioPlay("sound_3_62_metal_bar_down");
 		}
+		mPlayObject.GetComponent<csPlayGameController>().AudioPlay("sound_3_62_metal_bar_down");
 	}
 }

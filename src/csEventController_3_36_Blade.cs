@@ -89,9 +89,10 @@ public class csEventController_3_36_Blade : MonoBehaviour {
 				// once.
 				mCollider.enabled = true;
 
-				// Each arrival nests a fresh leg that never returns; StopAllCoroutines in
-				// OnDisable ends the whole chain.
-				yield return StartCoroutine(BladePositionLoop());
+				// Each arrival hands over to a fresh leg and ends this one; StopAllCoroutines in
+				// OnDisable ends the running leg.
+				StartCoroutine(BladePositionLoop());
+				yield break;
 			}
 			else
 			{
