@@ -12,6 +12,8 @@ public class csEventController_1_40_Statue : csTileEventBase {
     {
         base.CustomStart();
         mStatue.SetActive(mIsEventOver);
+        // A figurine placed before the save keeps the linked door locked.
+        if(mIsEventOver) mEventDoor.mEventState = "LOCK";
     }
 
     public override void Action()
