@@ -14,4 +14,4 @@ public class csEventController_3_25_PassTile : csPassTileMonsterTrigger
 			mPlayController.SendCellphoneMessage("sys_name_10", "text_3_25_4");
 		}
 	}
-} // class csEventController_3_25
+} // class csEventController_3_25_PassTile

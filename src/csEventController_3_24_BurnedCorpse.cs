@@ -33,4 +33,4 @@ public class csEventController_3_24_BurnedCorpse : csHaveItemEvent
 			Destroy(this);
 		}
 	}
-} // class csEventController_3_24
+} // class csEventController_3_24_BurnedCorpse

@@ -22,4 +22,4 @@ public class csEventController_3_26_PassTileTrigger : csTileEventBase
 	{
 		mPlayController.ShowMessagePopup(LO.String("text_3_26_1"), null, string.Empty, 0.0f);
 	}
-} // class csEventController_3_26
+} // class csEventController_3_26_PassTileTrigger
