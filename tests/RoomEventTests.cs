@@ -166,7 +166,7 @@ public class RoomEventTests
 		Assert.Equal(T("text_3_22_6"), Read());
 		Assert.Equal("1", Count("item_3_22_woman_passage_key"));
 
-		Face<csEventCOntroller_3_37_Projector>();
+		Face<csEventController_3_37_Projector>();
 		Use("item_1_38_film_lock_key");
 		Assert.Equal(LO.SysString("sys_event_open5"), Read());
 		Assert.Equal(T("text_3_37_4"), Read());
@@ -476,8 +476,8 @@ public class RoomEventTests
 		Assert.True(S.IsGameOver());
 
 		S = new PlayScene();
-		GameObject t_Rend = Hazard<csEventController_2_26_RendHandMonster>("RendHand", Vector3.zero);
-		S.Create("Hand", t_Rend).AddComponent<SpriteRenderer>().gameObject.AddComponent<csAnimationObject>();
+		GameObject t_RedHand = Hazard<csEventController_2_26_RedHandMonster>("RedHand", Vector3.zero);
+		S.Create("Hand", t_RedHand).AddComponent<SpriteRenderer>().gameObject.AddComponent<csAnimationObject>();
 		Begin();
 		S.Seconds(0.5f);
 		Assert.True(S.IsGameOver());
@@ -611,7 +611,7 @@ public class RoomEventTests
 		{
 			S.Tile(t_Tile.Item1, t_Tile.Item2).mEnableMove = false;
 			Action<csEventController_2_12_Mirror> t_Setup = e => { e.mCrack = Obj("Crack"); e.mPiece = Obj("Piece"); e.mBlueManCom = t_BlueMan; };
-			if(t_Tile.Item1 == 0) Add<csEventController_2_12_CentErMirror>(0, 1, t_Setup);
+			if(t_Tile.Item1 == 0) Add<csEventController_2_12_CenterMirror>(0, 1, t_Setup);
 			else Add(t_Tile.Item1, t_Tile.Item2, t_Setup);
 		}
 		Begin();

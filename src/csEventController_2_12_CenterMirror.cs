@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public class csEventController_2_12_CentErMirror : csEventController_2_12_Mirror {
+public class csEventController_2_12_CenterMirror : csEventController_2_12_Mirror {
 
 	public override void Break ()
 	{

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class csEventCOntroller_3_37_Projector : csTileEventBase {
+public class csEventController_3_37_Projector : csTileEventBase {
 
 	public override void Action ()
 	{

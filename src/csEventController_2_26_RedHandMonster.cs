@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 
-public class csEventController_2_26_RendHandMonster : MonoBehaviour
+public class csEventController_2_26_RedHandMonster : MonoBehaviour
 {
 	private Vector3 mOriPos = Vector3.zero;
 
