@@ -37,7 +37,7 @@ public class csAnimationObject : MonoBehaviour {
 		float tmpFrameTick = 0f;
 		// This spaces the first and last frames across _leadTime, e.g. 1s over 5 sprites gives
 		// 0.25s per step; a single sprite takes one step of _leadTime.
-		float tmpTransIdxTime = (float)(_leadTime / Mathf.Max(mSpriteCount - 1, 1));
+		float tmpTransIdxTime = _leadTime / Mathf.Max(mSpriteCount - 1, 1);
 
 		while (true)
 		{
@@ -85,7 +85,7 @@ public class csAnimationObject : MonoBehaviour {
 		int tmpSpriteIdx = mSpriteCount - 1;
 		float tmpFrameTick = 0f;
 		// This divides by the full count, unlike the forward version, so each step is shorter.
-		float tmpTransIdxTime = (float)(_leadTime / (mSpriteCount));
+		float tmpTransIdxTime = _leadTime / mSpriteCount;
 
 		while (true)
 		{

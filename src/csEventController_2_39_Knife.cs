@@ -41,7 +41,7 @@ public class csEventController_2_39_Knife : MonoBehaviour {
 		float lifeTimer = 0.0f;
 		while(true) {
 			lifeTimer += Time.deltaTime;
-			Vector3 vMovePos = (Vector3)((Vector2)mTransform.position + mDirection * Time.deltaTime * mSpeed);
+			Vector3 vMovePos = (Vector2)mTransform.position + mDirection * Time.deltaTime * mSpeed;
 			// Z follows Y so lower knives sort in front, matching the room's depth order.
 			vMovePos.z = vMovePos.y;
 			mTransform.position = vMovePos;
@@ -60,7 +60,7 @@ public class csEventController_2_39_Knife : MonoBehaviour {
 		float lifeTimer = 0.0f;
 		while(true) {
 			lifeTimer += Time.deltaTime;
-			Vector3 vMovePos = (Vector3)((Vector2)mTransform.position + mDirection * Time.deltaTime * mSpeed);
+			Vector3 vMovePos = (Vector2)mTransform.position + mDirection * Time.deltaTime * mSpeed;
 			vMovePos.z = vMovePos.y;
 			mTransform.position = vMovePos;
 			if(vMovePos.y >= 0) {

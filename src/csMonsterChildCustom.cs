@@ -125,7 +125,7 @@ public class csMonsterChildCustom : csEventReceiver
 			csTileInfo tmpTile = mContainer[0];
 			mContainer.RemoveAt(0);
 			
-			mNavAni.MoveAndShowDirection(new Vector2((float)tmpTile.mTileIndexX, (float)tmpTile.mTileIndexY), string.Empty, this, "MOVEDONE");
+			mNavAni.MoveAndShowDirection(new Vector2(tmpTile.mTileIndexX, tmpTile.mTileIndexY), string.Empty, this, "MOVEDONE");
 			
 			mIsMoving = true;
 		}

@@ -94,7 +94,7 @@ public class csMonsterShadowCrabCustom : csEventReceiver
 			csTileInfo tmpTile = mContainer[0];
 			mContainer.RemoveAt(0);
 			
-			mNavAni.MoveAndShowDirection(new Vector2((float)tmpTile.mTileIndexX, (float)tmpTile.mTileIndexY), string.Empty, this, "MOVEDONE");
+			mNavAni.MoveAndShowDirection(new Vector2(tmpTile.mTileIndexX, tmpTile.mTileIndexY), string.Empty, this, "MOVEDONE");
 			
 			mIsMoving = true;
 		}
