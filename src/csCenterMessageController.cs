@@ -55,11 +55,10 @@ public class csCenterMessageController : csPopup
 	public void ShowAnimationReadyDone()
 	{
 		UnityEngine.Debug.Log("StartAnimationDone");
-		UILabel t_Label = mMessageLabel;
 		
 		// Cancelling first keeps a single repeating typer even when this is called again.
 		if(IsInvoking("TryToShowString")) CancelInvoke("TryToShowString");
-		t_Label.text = string.Empty;
+		mMessageLabel.text = string.Empty;
 		// One step every 0.02 s, about 50 characters per second.
 		InvokeRepeating("TryToShowString", 0.02f, 0.02f);
 		
@@ -68,11 +67,10 @@ public class csCenterMessageController : csPopup
 	public void TryToShowString()
 	{
 		
-		UILabel t_Label = mMessageLabel;
 		if(mMessageContainer.Count > 0)
 		{
 			mCurrentString = mMessageContainer[0];	
-			string t_CurrentText = t_Label.text;
+			string t_CurrentText = mMessageLabel.text;
 			// Once the label matches the message, the typer keeps ticking but changes nothing
 			// until a tap.
 			if(t_CurrentText.Length < mCurrentString.Length)
@@ -123,7 +121,7 @@ public class csCenterMessageController : csPopup
 				{
 					t_WillAdd = mCurrentString.Substring(0, t_CurrentText.Length + 1);
 				}
-				t_Label.text = t_WillAdd;
+				mMessageLabel.text = t_WillAdd;
 			}
 			else
 			{
@@ -142,19 +140,18 @@ public class csCenterMessageController : csPopup
 	/// </summary>
 	public void MessageButtonAction()
 	{
-		UILabel t_Label = mMessageLabel;
 		string t_CompareString = mMessageContainer[0];
 		
-		if(t_CompareString.Length != t_Label.text.Length)
+		if(t_CompareString.Length != mMessageLabel.text.Length)
 		{
 			if(IsInvoking("TryToShowString"))
 			{
 				CancelInvoke("TryToShowString");
-				t_Label.text = t_CompareString;
+				mMessageLabel.text = t_CompareString;
 			}			
 			return;
 		}
-		t_Label.text = string.Empty;
+		mMessageLabel.text = string.Empty;
 		
 		mMessageContainer.RemoveAt(0);
 		CancelInvoke("TryToShowString");

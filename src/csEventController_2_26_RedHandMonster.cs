@@ -36,9 +36,9 @@ public class csEventController_2_26_RedHandMonster : MonoBehaviour
 
 	IEnumerator MoveLoop()
 	{
-		Transform mTransform = this.transform;
+		Transform tTransform = this.transform;
 
-		Vector3 vMovePos = mTransform.position;
+		Vector3 vMovePos = tTransform.position;
 		// Drops 1.7 below the rest position, then rises at 5 units per second, about 0.34 seconds.
 		vMovePos.y -= 1.7f;
 		this.transform.position = vMovePos;
@@ -52,7 +52,7 @@ public class csEventController_2_26_RedHandMonster : MonoBehaviour
 			fMoveValue += Time.deltaTime * 5.0f;
 			vMovePos.y = vStartPos.y + fMoveValue;
 			vMovePos.z = vMovePos.y;
-			mTransform.position = vMovePos;
+			tTransform.position = vMovePos;
 
 			if (fMoveValue >= 1.7f)
 				break;
@@ -63,6 +63,6 @@ public class csEventController_2_26_RedHandMonster : MonoBehaviour
 		GetComponentInChildren<csAnimationObject>().Start_Animation(0.4f);
 		// Snaps exactly to the rest position, since the last step can overshoot 1.7.
 		vMovePos.y = vStartPos.y + 1.7f;
-		mTransform.position = vMovePos;
+		tTransform.position = vMovePos;
 	}
 }

@@ -34,7 +34,7 @@ public class csGameJoyPadController : MonoBehaviour {
 		
 		if(!enabled) return;
 
-		string t_mInputString = string.Empty;
+		string t_InputString = string.Empty;
 		
 		if(Input.touchCount > 0)
 		{
@@ -44,30 +44,30 @@ public class csGameJoyPadController : MonoBehaviour {
 			// under the finger.
 			Vector2 t_CurrentPos = mUICamera.ScreenToWorldPoint(t_CurrentTouch.position);
 			
-			RaycastHit2D t_RightHit = Physics2D.Raycast(t_CurrentPos, Vector2.zero);
+			RaycastHit2D t_Hit = Physics2D.Raycast(t_CurrentPos, Vector2.zero);
 			
-			if(t_RightHit.collider != null)
+			if(t_Hit.collider != null)
 			{
-				if(t_RightHit.collider.name == "PadRight") t_mInputString = "RIGHT";
-				else if(t_RightHit.collider.name == "PadLeft") t_mInputString = "LEFT";
-				else if(t_RightHit.collider.name == "PadUp") t_mInputString = "UP";
-				else if(t_RightHit.collider.name == "PadDown") t_mInputString = "DOWN";
-				else t_mInputString = string.Empty;
+				if(t_Hit.collider.name == "PadRight") t_InputString = "RIGHT";
+				else if(t_Hit.collider.name == "PadLeft") t_InputString = "LEFT";
+				else if(t_Hit.collider.name == "PadUp") t_InputString = "UP";
+				else if(t_Hit.collider.name == "PadDown") t_InputString = "DOWN";
+				else t_InputString = string.Empty;
 			}
 			else
 			{
-				t_mInputString = string.Empty;
+				t_InputString = string.Empty;
 			}
 		}
 		else 
 		{
-			t_mInputString = string.Empty;		
+			t_InputString = string.Empty;		
 		}
 		
 		// An empty string means no direction, which also clears every tint.
-		SettingColorButton(t_mInputString);
+		SettingColorButton(t_InputString);
 		
-		mCharController.mInputString = t_mInputString;
+		mCharController.mInputString = t_InputString;
 	}
 	
 	

@@ -24,9 +24,9 @@ public class csMonsterChildCustom : csEventReceiver
 		mDirection.mIsPlaying = false;
 		
 		GameObject tmpObj = GameObject.Find ("PlayGameController");
-		csPlayGameController tmpInGameAppClear = tmpObj.GetComponent<csPlayGameController>();
+		csPlayGameController tmpPlayController = tmpObj.GetComponent<csPlayGameController>();
 		
-		mCharacterController = tmpInGameAppClear.mPlayerObject.GetComponent<csCharacterController>();
+		mCharacterController = tmpPlayController.mPlayerObject.GetComponent<csCharacterController>();
 
 		mNavAni.mAnimator.gameObject.SetActive(false);
 	}
