@@ -39,10 +39,10 @@ public class csMonsterChildCustom : csEventReceiver
 		if(false == mIsMonsterPlaying)
 		{
 			csTileInfo tmpCurrentTile = mCharacterController.mCurrentPlayerTile.GetComponent<csTileInfo>();
-			csTileInfo tmpCurrentTile2 = mCharacterController.mPlayerStartTile.GetComponent<csTileInfo>();
+			csTileInfo tmpStartTile = mCharacterController.mPlayerStartTile.GetComponent<csTileInfo>();
 
 			// 시작한 타일에 플레이어가 벗어났는지 체크 one time
-			if (false == tmpCurrentTile.Equals (tmpCurrentTile2))
+			if (false == tmpCurrentTile.Equals (tmpStartTile))
 			{
 				mIsMonsterPlaying = true;
 				mContainer.Add(tmpCurrentTile);
